@@ -1,0 +1,23 @@
+namespace BrivoTro.ArithmeticConverter.Token
+{
+    /// <summary>
+    /// Same precedence as unary minus, so signs bind tighter than divide and minus.
+    /// </summary>
+    public class UnaryPlusArithmeticToken : UnaryArithmeticToken
+    {
+        public override int Precedence()
+        {
+            return 3;
+        }
+
+        protected override char OperatorCharacter
+        {
+            get { return '+'; }
+        }
+
+        protected override Operator.UnaryArithmeticOperator GetOperator(IArithmeticOperator arithmeticOperator)
+        {
+            return new Operator.UnaryPlusArithmeticOperator(arithmeticOperator);
+        }
+    }
+}
