@@ -32,10 +32,8 @@ public class BracketArithmeticToken : IArithmeticToken
 			// for closed bracket)
 			if (expression[position] == ')')
 			{
-				// Closing?
-				++position;
-				SkipWhiteSpace(expression, ref position);
-				// Tells the enclosing parse that its bracket has ended.
+				// Closing? The ')' is left in place, so each level up to the bracket that it
+				// closes meets it in turn and ends; that bracket then consumes it.
 				needsClosed = true;
 				return true;
 			}
@@ -47,6 +45,11 @@ public class BracketArithmeticToken : IArithmeticToken
 				++position;
 				SkipWhiteSpace(expression, ref position);
 				arithmeticOperator = parser.Parse(expression, ref position, 0, ref needsClosed);
+				if (needsClosed)
+				{
+					++position;
+					SkipWhiteSpace(expression, ref position);
+				}
                 // The flag raised by the inner ')' is cleared here, so it does not also end the
                 // outer level.
                 needsClosed = false;

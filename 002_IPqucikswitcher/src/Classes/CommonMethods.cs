@@ -11,7 +11,6 @@ using System.Windows.Media;
 using System.Windows.Media.Effects;
 using System.Windows.Media.Imaging;
 using WPFTaskbarNotifier;
-using IPqucikswitcher.ProfileDetails;
 using System.Management;
 using System.Reflection;
 using System.Resources;
