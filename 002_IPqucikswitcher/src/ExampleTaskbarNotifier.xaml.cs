@@ -98,8 +98,8 @@ namespace IPqucikswitcher
                 CheckBox cb = sender as CheckBox;
                 string name = cb.Name;
                 bool? isChecked = cb.IsChecked;
-                // Relies on the item template: the profile name TextBlock is the first child of
-                // the StackPanel that holds the checkbox. Reordering the template breaks the
+                // Relies on the item template: the collapsed ProfileID TextBlock is the first child
+                // of the StackPanel that holds the checkbox. Reordering the template breaks the
                 // lookup.
                 TextBlock tb = (cb.Parent as StackPanel).Children[0] as TextBlock;
                 // IsChecked is never null here because the checkbox is two-state; the value after

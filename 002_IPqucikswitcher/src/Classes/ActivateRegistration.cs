@@ -30,7 +30,7 @@ namespace IPqucikswitcher.Classes
                 {
                     try
                     {
-                                string url = "http://203.0.113.10:8080/Service1.svc/checkkey?Key=" + RegistrationKey.ToString().Trim() + "&ProductName=" + ProductName.ToString().Trim().Replace(" ", "") + "&MACID=" + MAC_ID.ToString().Trim();
+                                string url = IPqucikswitcher.Properties.Settings.Default.LicenseServiceURL + "?Key=" + RegistrationKey.ToString().Trim() + "&ProductName=" + ProductName.ToString().Trim().Replace(" ", "") + "&MACID=" + MAC_ID.ToString().Trim();
                                 result = objWClient.DownloadString(url);
                                 result = result.Replace("{\"checkkeyResult\":\"", string.Empty).Replace("\\", "").Replace("\"}", "");
                     }

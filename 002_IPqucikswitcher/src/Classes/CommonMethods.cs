@@ -162,6 +162,15 @@ namespace IPqucikswitcher.Classes
                 // before them. On failure GetXmlPath keeps its previous value while the returned
                 // path may already be set.
                 CommonMethods.GetXmlPath = xmlPath;
+                // A new profile-icon folder starts with the default icons shipped beside the program.
+                if (!Directory.Exists(ImgDirInfo.FullName))
+                {
+                    ImgDirInfo.Create();
+                    foreach (string icon in Directory.GetFiles(GetPath() + "ProfileImages"))
+                    {
+                        File.Copy(icon, Path.Combine(ImgDirInfo.FullName, Path.GetFileName(icon)));
+                    }
+                }
             }
             catch (Exception ex)
             {

@@ -180,5 +180,17 @@ namespace IPqucikswitcher.Properties {
                 this["ProductName"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8080/Service1.svc/checkkey")]
+        public string LicenseServiceURL {
+            get {
+                return ((string)(this["LicenseServiceURL"]));
+            }
+            set {
+                this["LicenseServiceURL"] = value;
+            }
+        }
     }
 }
