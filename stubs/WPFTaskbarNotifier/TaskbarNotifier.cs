@@ -1,7 +1,9 @@
 // Stand-in for the outside WPFTaskbarNotifier library, which no package registry serves. It holds
 // only the members that IP Switcher calls, written from those callers: a popup window that rises
-// at the bottom right of the desktop's work area, stays up for a while, then hides.
+// at the bottom right of the desktop's work area, stays up for a while, then hides. Closing it
+// only hides it, so the same window can be raised again; the application's shutdown still closes it.
 using System;
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
@@ -64,6 +66,17 @@ namespace WPFTaskbarNotifier
             stayOpenTimer.Stop();
             BeginAnimation(TopProperty, null);
             Hide();
+        }
+
+        /// <summary>
+        /// Cancels the close and hides the popup instead, so a later Notify raises the same window.
+        /// WPF ignores the cancel when the application shuts down, and the window closes then.
+        /// </summary>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            e.Cancel = true;
+            ForceHidden();
+            base.OnClosing(e);
         }
     }
 }
