@@ -121,6 +121,7 @@ namespace BrivoTro.ArithmeticConverter.Tests
             Assert.Throws<ArgumentException>(() => parser.Parse("{ }"));
             Assert.Throws<ArgumentException>(() => parser.Parse("{-1}"));
             Assert.Throws<ArgumentException>(() => parser.Parse("{1"));
+            Assert.Throws<ArgumentException>(() => parser.Parse("abs"));
             // A single binding supplies one value, so only index 0 can be read.
             Assert.Throws<ArgumentException>(() => Evaluate("{1}", 5));
             Assert.Throws<ArgumentException>(() => Evaluate("y", 5));

@@ -33,9 +33,9 @@ namespace BrivoTro.ArithmeticConverter.Token.Functions
             {
                 if (!expression.Substring(position).StartsWith(functionName, StringComparison.OrdinalIgnoreCase))
                     continue;
-                // Indexes the character after the name; a name ending exactly at the end of the
-                // expression throws IndexOutOfRangeException instead of failing to match.
-                if (!FunctionNameSuffixes.Contains(expression[position + functionName.Length]))
+                // A name ending exactly at the end of the expression has no argument and does not match.
+                if (position + functionName.Length >= expression.Length ||
+                    !FunctionNameSuffixes.Contains(expression[position + functionName.Length]))
                     continue;
                 position += functionName.Length;
                 // Argument parsed with threshold 3, so only functions and constants bind; "sin
