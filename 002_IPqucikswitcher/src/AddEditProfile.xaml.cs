@@ -332,6 +332,8 @@ namespace IPqucikswitcher
                         // A newly copied icon goes to the front of the list and is selected.
                         imgSrcProfileIcon.Insert(0, destinationFileStream);
                         cbbProfileIcon.ItemsSource = imgSrcProfileIcon;
+                        // The same list may already be the source, so its view is rebuilt.
+                        cbbProfileIcon.Items.Refresh();
                         cbbProfileIcon.SelectedItem = imgSrcProfileIcon[0];
                     }
                 }
@@ -365,9 +367,8 @@ namespace IPqucikswitcher
             try
             {
                 // Two gates run in turn. ValidateOnOkButton only checks that required boxes are
-                // not empty; ValidationData then checks address formats. ValidationData reads
-                // every address box whether or not the automatic options are chosen, so those
-                // boxes must hold valid values even for an automatic profile.
+                // not empty; ValidationData then checks the formats of the boxes whose automatic
+                // option is not chosen.
                 if (ValidateOnOkButton())
                 {
                     // ValidationData is called a second time for the message text. It reads only
@@ -435,6 +436,8 @@ namespace IPqucikswitcher
                                 if (selectedProfile.IsAutoIP)
                                 {
                                     WMIHelper.SetDHCP(selectedProfile.NetworkCard);
+                                    if (!selectedProfile.IsAutoDNS)
+                                        WMIHelper.SetDNS(selectedProfile.NetworkCard, selectedProfile.PreferredDNS + "," + selectedProfile.AuxilaryDNS);
                                 }
                                 else
                                 {
@@ -449,7 +452,12 @@ namespace IPqucikswitcher
                             CommonMethods.DisplayMsgBox(CommonMethods.NewProfileColorCode, ResMgr.GetString(CommonMethods.NewProfileCreatedMsg, CulInfo), this);
                         }
                     }
-                    // Runs whether or not WriteXML succeeded; a failed save is only logged.
+                    else
+                    {
+                        // A failed save keeps the window open with the user's input.
+                        Common.ShowErrorMsg("Profile could not be saved, please try again");
+                        return;
+                    }
                     Close();
                 }
                 else
@@ -549,21 +557,28 @@ namespace IPqucikswitcher
                 string SubnetMask = tbxSubnetMask.Text.Trim();
                 string AuxilaryDNS = tbxAuxilaryDNS.Text.Trim();
                 string Gateway = tbxGateway.Text.Trim();
-                if (!Common.IsValidIP(IPAdress))
+                // Automatic options are saved with fixed words, so only the manual boxes are checked.
+                bool IpManual = !(chkObtainIPAddress.IsChecked.HasValue && chkObtainIPAddress.IsChecked.Value);
+                bool DNSManual = !(chkDNS.IsChecked.HasValue && chkDNS.IsChecked.Value);
+                if (IpManual && !Common.IsValidIP(IPAdress))
                 {
                     validationMsg = validationMsg + "\n- Invalid IP Address";
                 }
-                if (!Common.IsValidDNS(PreferredDNS))
+                if (DNSManual && !Common.IsValidDNS(PreferredDNS))
                 {
                     validationMsg = validationMsg + "\n- Invalid DNS";
                 }
-                if (!Common.IsValidDNS(AuxilaryDNS))
+                if (DNSManual && !Common.IsValidDNS(AuxilaryDNS))
                 {
                     validationMsg = validationMsg + "\n- Invalid Auxilary DNS";
                 }
-                if (!Common.IsValidSubneMark(SubnetMask))
+                if (IpManual && !Common.IsValidSubneMark(SubnetMask))
                 {
                     validationMsg = validationMsg + "\n- Invalid Subnet Mask";
+                }
+                if (IpManual && !Common.IsValidIP(Gateway))
+                {
+                    validationMsg = validationMsg + "\n- Invalid Gateway";
                 }
             }
             catch (Exception ex)

@@ -23,7 +23,7 @@ namespace IPqucikswitcher
         /// <returns></returns>
         public static bool IsValidIP(string addr)
         {
-            string pattern = @"\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}";
+            string pattern = @"^(25[0-5]|2[0-4]\d|1?\d?\d)(\.(25[0-5]|2[0-4]\d|1?\d?\d)){3}$";
             Regex check = new Regex(pattern);
             bool valid = false;
             if (addr == "")
@@ -44,8 +44,9 @@ namespace IPqucikswitcher
         public static bool IsValidSubneMark(String addr)
         {
             String OctetPattern = @"(255|254|252|248|240|224|192|128|0+)";
+            // The ones come first: octets after the one that is not 255 are all zero.
             Regex IpPattern = new Regex(
-                "^" + OctetPattern + @"\." + OctetPattern + @"\." + OctetPattern + @"\." + OctetPattern + "$");
+                @"^((255\.){3}" + OctetPattern + @"|(255\.){2}" + OctetPattern + @"\.0+|255\." + OctetPattern + @"\.0+\.0+|" + OctetPattern + @"\.0+\.0+\.0+)$");
             return IpPattern.IsMatch(addr);
         }
         /// <summary>

@@ -223,13 +223,12 @@ namespace IPqucikswitcher
 
                 foreach (Window window in Application.Current.Windows)
                 {
-                    // A new modal MainWindow is opened only when an existing one is minimized;
-                    // with no MainWindow open, or one not minimized, the click does nothing.
-                    if (window.GetType() == typeof(MainWindow) && window.WindowState == WindowState.Minimized)
+                    // The main window, hidden or minimized by its close and minimize buttons, is
+                    // shown again.
+                    if (window.GetType() == typeof(MainWindow))
                     {
-                        MainWindow mw = new MainWindow();
-                        mw.Owner = this;
-                        mw.ShowDialog();
+                        window.Show();
+                        window.WindowState = WindowState.Normal;
                         break;
                     }
                 }

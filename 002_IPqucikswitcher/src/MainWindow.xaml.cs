@@ -923,15 +923,14 @@ namespace IPqucikswitcher
                     if (txtActivateProfile.Uid.ToLower() == CommonMethods.active)
                     {
                         ActivateProfileCode();
-                        // After activation, the card is repainted as if it were inactive, and
-                        // after deactivation as if it were active. This flips the menu text to the
-                        // opposite action.
-                        SetBackground(border, false, profileId);
+                        // The card is repainted with the profile's stored state, so the menu
+                        // offers the opposite action, or the same one if the user cancelled.
+                        SetBackground(border, CommonMethods.GetSelectedProfileObjectFromProfileList(profileId).IsActive, profileId);
                     }
                     else
                     {
                         DeactivateProfileCode();
-                        SetBackground(border, true, profileId);
+                        SetBackground(border, CommonMethods.GetSelectedProfileObjectFromProfileList(profileId).IsActive, profileId);
                     }
                     IsSelected = false;
                 }
@@ -1060,7 +1059,8 @@ namespace IPqucikswitcher
                 // Resetting Uid to "active" makes the menu label below always show the activate
                 // text after a delete.
                 txtActivateProfile.Uid = CommonMethods.active;
-                lastBorder.Background = Brushes.SkyBlue;
+                // The last card is no longer selected, so the menu acts on no profile.
+                lastBorder.Background = Brushes.White;
                 if (txtActivateProfile.Uid.ToLower() == CommonMethods.active)
                 {
                     txtActivateProfile.Text = ResMgr.GetString(Constants.ActivateProfile, CulInfo);

@@ -501,6 +501,8 @@ namespace IPqucikswitcher.Classes
                 if (activateProfile.IsAutoIP == true)
                 {
                     WMIHelper.SetDHCP(activateProfile.NetworkCard);
+                    if (!activateProfile.IsAutoDNS)
+                        WMIHelper.SetDNS(activateProfile.NetworkCard, activateProfile.PreferredDNS + "," + activateProfile.AuxilaryDNS);
                 }
                 else
                 {
@@ -811,7 +813,7 @@ namespace IPqucikswitcher.Classes
         /// <param name="PreferedDnsValue"></param>
         /// <param name="AlternateDnsValue"></param>
         /// <param name="imgNetwork"></param>
-        public static void SetValuesToNetwork(List<Profile> prof, Grid gdProfileDetails, StackPanel stkNoProfileDetails, string NetworkCardValue, string IPAddressValue, string SubnetMaskValue, string GatewayValue, string PreferedDnsValue, string AlternateDnsValue, Image imgNetwork)
+        public static void SetValuesToNetwork(List<Profile> prof, Grid gdProfileDetails, StackPanel stkNoProfileDetails, ref string NetworkCardValue, ref string IPAddressValue, ref string SubnetMaskValue, ref string GatewayValue, ref string PreferedDnsValue, ref string AlternateDnsValue, Image imgNetwork)
         {
             try
             {

@@ -88,7 +88,6 @@ namespace IPqucikswitcher.Classes
                 if ((bool)objMO["IPEnabled"])
                     if (objMO["Caption"].Equals(nicName))
                     {
-                        objMO.InvokeMethod("EnableDHCP", new object[] { });
                         ManagementBaseObject objNewDNS = objMO.GetMethodParameters("SetDNSServerSearchOrder");
                         objNewDNS["DNSServerSearchOrder"] = DnsSearchOrder.Split(',');
                         objMO.InvokeMethod("SetDNSServerSearchOrder", objNewDNS, null);
