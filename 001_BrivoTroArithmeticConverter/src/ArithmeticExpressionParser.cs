@@ -16,7 +16,7 @@ namespace BrivoTro.ArithmeticConverter
             // Every loaded assembly is scanned, so any concrete IArithmeticToken with a public
             // parameterless constructor joins the grammar; a token without one makes
             // GetConstructor return null and fails the static constructor.
-            var types = from t in AppDomain.CurrentDomain.GetAssemblies().ToList().SelectMany(s => s.GetTypes())
+            var types = from t in AppDomain.CurrentDomain.GetAssemblies().SelectMany(s => s.GetTypes())
                         where typeof(IArithmeticToken).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract
                         select t;
             Tokens = types.Select(t => (IArithmeticToken)t.GetConstructor(Type.EmptyTypes).Invoke(new object[] { })).ToList();
@@ -35,7 +35,7 @@ namespace BrivoTro.ArithmeticConverter
             var position = 0;
             // -1 admits every token and makes an unparsable remainder throw rather than stop
             // silently.
-            IArithmeticOperator arithmeticOperator = Parse(parseExpression, ref position, -1);
+            IArithmeticOperator arithmeticOperator = Parse(parseExpression, ref position, (int)ArithmeticTokenPrecedence.LowestPrecendence);
             Cache.Add(parseExpression, arithmeticOperator);
             return arithmeticOperator;
         }
@@ -81,7 +81,7 @@ namespace BrivoTro.ArithmeticConverter
                     continue;
 
                 // Only the top level throws; nested calls hand leftover text back.
-                if (precedence == -1)
+                if (precedence == (int)ArithmeticTokenPrecedence.LowestPrecendence)
                     throw new ArgumentException(string.Format("Failed to parse expression {0}", parseExpression));
                 return arithmeticOperator;
             }

@@ -9,7 +9,7 @@
         {
             // Divide by zero follows double rules, giving infinity or NaN rather than an
             // exception.
-            return 2;
+            return (int)ArithmeticTokenPrecedence.BinaryDivideArithmeticToken;
         }
 
         protected override char OperatorCharacter

@@ -8,7 +8,7 @@
     {
         public override int Precedence()
         {
-            return 1;
+            return (int)ArithmeticTokenPrecedence.BinaryMinusArithmeticToken;
         }
 
         protected override char OperatorCharacter

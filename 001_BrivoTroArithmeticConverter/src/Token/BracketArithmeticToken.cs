@@ -44,7 +44,7 @@ public class BracketArithmeticToken : IArithmeticToken
 			{
 				++position;
 				SkipWhiteSpace(expression, ref position);
-				arithmeticOperator = parser.Parse(expression, ref position, 0, ref needsClosed);
+				arithmeticOperator = parser.Parse(expression, ref position, (int)ArithmeticTokenPrecedence.ZeroPrecedence, ref needsClosed);
 				if (needsClosed)
 				{
 					++position;

@@ -8,7 +8,7 @@ namespace BrivoTro.ArithmeticConverter.Token
         public override int Precedence()
         {
             // Same as unary plus: binds tighter than divide, so "-6/2" is (-6)/2 = -3.
-            return 3;
+            return (int)ArithmeticTokenPrecedence.UnaryMinusArithmeticToken;
         }
 
         protected override char OperatorCharacter

@@ -7,7 +7,7 @@ namespace BrivoTro.ArithmeticConverter.Token
     {
         public override int Precedence()
         {
-            return 3;
+            return (int)ArithmeticTokenPrecedence.UnaryPlusArithmeticToken;
         }
 
         protected override char OperatorCharacter

@@ -10,7 +10,7 @@ namespace BrivoTro.ArithmeticConverter.Token.Constants
     {
         public override int Precedence()
         {
-            return 6;
+            return (int)ArithmeticTokenPrecedence.ConstantArithmeticToken;
         }
 
         public override bool Apply(ArithmeticExpressionParser parser, string expression,

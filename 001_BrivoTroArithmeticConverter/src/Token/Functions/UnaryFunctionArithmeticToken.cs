@@ -17,7 +17,7 @@ namespace BrivoTro.ArithmeticConverter.Token.Functions
 
         public override int Precedence()
         {
-            return 7;
+            return (int)ArithmeticTokenPrecedence.ParsingUnaryFunctionArithmeticToken;
         }
 
         public override bool Apply(ArithmeticExpressionParser parser, string expression,
@@ -40,7 +40,7 @@ namespace BrivoTro.ArithmeticConverter.Token.Functions
                 position += functionName.Length;
                 // Argument parsed with threshold 3, so only functions and constants bind; "sin
                 // 2/3" is sin(2) divided by 3.
-                arithmeticOperator = GetOperator(parser.Parse(expression, ref position, 3));
+                arithmeticOperator = GetOperator(parser.Parse(expression, ref position, (int)ArithmeticTokenPrecedence.UnaryFunctionArithmeticToken));
                 return true;
             }
 
