@@ -269,8 +269,7 @@ namespace IPqucikswitcher
                 // and logged.
                 Image f = sender as Image;
                 f.Height *= 1.05;
-                DropShadowBitmapEffect d = CommonMethods.DropShadowEffect_Enter();
-                f.BitmapEffect = d;
+                f.BitmapEffect = CommonMethods.DropShadowEffect_Enter();
             }
             catch (Exception ex)
             {
@@ -283,8 +282,7 @@ namespace IPqucikswitcher
             {
                 Image f = sender as Image;
                 f.Height /= 1.05;
-                DropShadowBitmapEffect d = CommonMethods.DropShadowEffect_Leave();
-                f.BitmapEffect = d;
+                f.BitmapEffect = CommonMethods.DropShadowEffect_Leave();
             }
             catch (Exception ex)
             {

@@ -193,8 +193,7 @@ namespace IPqucikswitcher
                 // same factor, so each pair returns to the start. Example: save image 30 → 31.2 →
                 // 30; the close image, 20 high, goes to 20.8.
                 img.Height = img.ActualHeight * 1.04;
-                DropShadowBitmapEffect myDropShadowEffect = CommonMethods.DropShadowEffect_Enter();
-                img.BitmapEffect = myDropShadowEffect;
+                img.BitmapEffect = CommonMethods.DropShadowEffect_Enter();
             }
             catch (Exception ex)
             {
@@ -212,8 +211,7 @@ namespace IPqucikswitcher
             {
                 var img = (Image)sender;
                 img.Height = img.Height / 1.04;
-                DropShadowBitmapEffect myDropShadowEffect = CommonMethods.DropShadowEffect_Leave();
-                img.BitmapEffect = myDropShadowEffect;
+                img.BitmapEffect = CommonMethods.DropShadowEffect_Leave();
 
             }
             catch (Exception ex)
@@ -522,8 +520,8 @@ namespace IPqucikswitcher
                 List<Profile> profileList = (from p in XDocument.Load(CommonMethods.GetXmlPath).Descendants("Profile")
                                              select new Profile
                                              {
-                                                 ProfileID = p.Element("ProfileID").Value.ToString(),
-                                                 ProfileName = p.Element("ProfileName").Value.Trim().ToString()
+                                                 ProfileID = p.Element("ProfileID").Value,
+                                                 ProfileName = p.Element("ProfileName").Value.Trim()
                                              }).ToList();
                 foreach (Profile item in profileList)
                 {

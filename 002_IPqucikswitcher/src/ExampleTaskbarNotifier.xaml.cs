@@ -96,7 +96,6 @@ namespace IPqucikswitcher
             try
             {
                 CheckBox cb = sender as CheckBox;
-                string name = cb.Name;
                 bool? isChecked = cb.IsChecked;
                 // Relies on the item template: the collapsed ProfileID TextBlock is the first child
                 // of the StackPanel that holds the checkbox. Reordering the template breaks the
@@ -111,8 +110,7 @@ namespace IPqucikswitcher
                     // lists still refresh below.
                     try
                     {
-                        Profile profile = new Profile();
-                        profile = CommonMethods.GetSelectedProfileObjectFromProfileList(tb.Text);
+                        Profile profile = CommonMethods.GetSelectedProfileObjectFromProfileList(tb.Text);
                         CommonMethods.ActivateProfile(profile);
 
                     }
@@ -126,8 +124,7 @@ namespace IPqucikswitcher
                 }
                 else
                 {
-                    Profile profile = new Profile();
-                    profile = CommonMethods.GetSelectedProfileObjectFromProfileList(tb.Text);
+                    Profile profile = CommonMethods.GetSelectedProfileObjectFromProfileList(tb.Text);
                     CommonMethods.DeactivateProfile(profile);
                 }
                 // Rereads the profiles after the change so the header shows the profile now
@@ -176,8 +173,7 @@ namespace IPqucikswitcher
                 {
                     if (window.GetType() == typeof(MainWindow))
                     {
-                        List<Profile> list = new List<Profile>();
-                        list = CommonMethods.RefreshItemSourceProfile();
+                        List<Profile> list = CommonMethods.RefreshItemSourceProfile();
                         (window as MainWindow).myControl.ItemsSource = list;
                         // Each pass overwrites the same detail fields, so the main window ends up
                         // showing the last profile in the list; an empty list leaves the fields

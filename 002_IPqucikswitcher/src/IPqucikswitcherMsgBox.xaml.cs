@@ -95,8 +95,7 @@ namespace IPqucikswitcher
                 // Grows the image by 4% of its rendered height, e.g. 50 becomes 52. MouseLeave
                 // divides the stored Height by the same factor, so 52 returns to 50.
                 img.Height = img.ActualHeight * 1.04;
-                DropShadowBitmapEffect dropBitmap = CommonMethods.DropShadowEffect_Enter();
-                img.BitmapEffect = dropBitmap;
+                img.BitmapEffect = CommonMethods.DropShadowEffect_Enter();
             }
             catch (Exception ex)
             {
@@ -110,8 +109,7 @@ namespace IPqucikswitcher
             {
                 Image img = (Image)sender;
                 img.Height = img.Height / 1.04;
-                DropShadowBitmapEffect dropBitmap = CommonMethods.DropShadowEffect_Leave();
-                img.BitmapEffect = dropBitmap;
+                img.BitmapEffect = CommonMethods.DropShadowEffect_Leave();
             }
             catch (Exception ex)
             {

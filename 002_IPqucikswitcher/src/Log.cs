@@ -36,7 +36,7 @@ namespace IPqucikswitcher
                 {
                     // Keeps the trailing backslash, so only the directory part is passed to
                     // Directory.CreateDirectory.
-                    string dirName = fileName.Substring(0, fileName.LastIndexOf(System.Convert.ToChar(@"\")) + 1);
+                    string dirName = fileName.Substring(0, fileName.LastIndexOf('\\') + 1);
                     if (!Directory.Exists(dirName))
                     {
                         Directory.CreateDirectory(dirName);

@@ -500,10 +500,8 @@ namespace IPqucikswitcher
                 bool? result = CommonMethods.DisplayMsgForDeleteActivate(CommonMethods.ActivateColorCode, ResMgr.GetString(CommonMethods.DeactivatedConfirmMsg, CulInfo), this);
                 if (result == true)
                 {
-                    Profile prof = new Profile();
-                    prof = CommonMethods.GetSelectedProfileObjectFromProfileList(profileId);
+                    Profile prof = CommonMethods.GetSelectedProfileObjectFromProfileList(profileId);
                     CommonMethods.DeactivateProfile(prof);
-                    txtActivateProfile.Text = "";
                     txtActivateProfile.Text = ResMgr.GetString(Constants.ActivateProfile, CulInfo);
                     txtActivateProfile.Uid = CommonMethods.active;
                     // Rebinding reloads the profiles from storage, which is how the card colours
@@ -528,8 +526,7 @@ namespace IPqucikswitcher
                 if (result == true)
                 {
 
-                    Profile prof = new Profile();
-                    prof = CommonMethods.GetSelectedProfileObjectFromProfileList(profileId);
+                    Profile prof = CommonMethods.GetSelectedProfileObjectFromProfileList(profileId);
                     CommonMethods.ActivateProfile(prof);
                     myControl.ItemsSource = CommonMethods.RefreshItemSourceProfile();
                     CommonMethods.DisplayMsgBox(CommonMethods.ActivateColorCode, ResMgr.GetString(CommonMethods.ActivatedSuccessMsg, CulInfo), this);
@@ -714,8 +711,7 @@ namespace IPqucikswitcher
                     // then 48 again. Missing one of the paired events leaves the size drifted.
                     Image im = (b.Child as StackPanel).Children[1] as Image;
                     im.Height = im.Height * 1.05;
-                    DropShadowBitmapEffect drop = CommonMethods.DropShadowEffect_Enter();
-                    im.BitmapEffect = drop;
+                    im.BitmapEffect = CommonMethods.DropShadowEffect_Enter();
                 }
 
             }
@@ -738,8 +734,7 @@ namespace IPqucikswitcher
                 {
                     Image im = (b.Child as StackPanel).Children[1] as Image;
                     im.Height = im.Height / 1.05;
-                    DropShadowBitmapEffect drop = CommonMethods.DropShadowEffect_Leave();
-                    im.BitmapEffect = drop;
+                    im.BitmapEffect = CommonMethods.DropShadowEffect_Leave();
                 }
 
             }
@@ -1225,7 +1220,7 @@ namespace IPqucikswitcher
             {
                 // Only the left button opens the popup, so a right click is left for the context
                 // menu.
-                if ((e.Button).ToString() == "Left")
+                if (e.Button == MouseButtons.Left)
                 {
                     String title = "ExampleTaskbarNotifier";
                     // Tray popups are found by window title rather than by reference, so the title

@@ -324,8 +324,7 @@ namespace IPqucikswitcher
                     // The growth factor must match the divisor in img_MouseLeave so that entering
                     // and then leaving restores the original height.
                     imageControl.Height *= 1.05;
-                    DropShadowBitmapEffect s = CommonMethods.DropShadowEffect_Enter();
-                    imageControl.BitmapEffect = s;
+                    imageControl.BitmapEffect = CommonMethods.DropShadowEffect_Enter();
                 }
             }
             catch (Exception ex)
@@ -348,8 +347,7 @@ namespace IPqucikswitcher
                     // Reverses the 1.05 growth from img_MouseEnter; an enter without a matching
                     // leave leaves the image enlarged.
                     imageControl.Height /= 1.05;
-                    DropShadowBitmapEffect s = CommonMethods.DropShadowEffect_Leave();
-                    imageControl.BitmapEffect = s;
+                    imageControl.BitmapEffect = CommonMethods.DropShadowEffect_Leave();
                 }
             }
             catch (Exception ex)

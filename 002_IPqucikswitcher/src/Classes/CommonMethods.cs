@@ -65,7 +65,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - ShowNotifier() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - ShowNotifier() - " + ex.Message, ERROR);
             }
         }
         #endregion "Show Settings Notifier"
@@ -97,7 +97,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - DropShadowEffect_Enter() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - DropShadowEffect_Enter() - " + ex.Message, ERROR);
             }
             return myDropShadowEffect;
         }
@@ -127,7 +127,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - DropShadowEffect_Leave() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - DropShadowEffect_Leave() - " + ex.Message, ERROR);
             }
             return myDropShadowEffect;
         }
@@ -174,7 +174,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog("Class - CommonMethods,  Method - CreateXml() - " + ex.Message.ToString(), CommonMethods.ERROR);
+                Log.AddLog("Class - CommonMethods,  Method - CreateXml() - " + ex.Message, CommonMethods.ERROR);
             }
             return xmlPath;
 
@@ -197,7 +197,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog("Class - CommonMethods,  Method - GetPath() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog("Class - CommonMethods,  Method - GetPath() - " + ex.Message, ERROR);
             }
             return path;
         }
@@ -221,7 +221,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - StkPnlMouseEnter() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - StkPnlMouseEnter() - " + ex.Message, ERROR);
             }
         }
         /// <summary>
@@ -239,7 +239,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - StkPnlMouseLeave() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - StkPnlMouseLeave() - " + ex.Message, ERROR);
             }
         }
         #endregion Button Hover Animation
@@ -265,7 +265,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - DisplayMsgBox() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - DisplayMsgBox() - " + ex.Message, ERROR);
             }
         }
 
@@ -290,22 +290,22 @@ namespace IPqucikswitcher.Classes
                 selectedProfileObject = (from x in profiles.ToList().Select(x =>
                  {
                      Profile obj = null;
-                     if (x.Element(ProfileID).Value.ToString() == profileId)
+                     if (x.Element(ProfileID).Value == profileId)
                      {
                          obj = new Profile();
 
-                         obj.ProfileID = x.Element(ProfileID).Value.ToString();
-                         obj.ProfileName = x.Element(ProfileName).Value.ToString();
-                         obj.ProfilePicture = x.Element(ProfilePicture).Value.ToString();
-                         obj.NetworkCard = x.Element(NetworkCard).Value.ToString();
-                         obj.IPAddress = x.Element(IPAddress).Value.ToString();
-                         obj.SubnetMask = x.Element(SubnetMask).Value.ToString();
-                         obj.Gateway = x.Element(Gateway).Value.ToString();
-                         obj.PreferredDNS = x.Element(PreferredDNS).Value.ToString();
-                         obj.AuxilaryDNS = x.Element(AuxilaryDNS).Value.ToString();
-                         obj.IsActive = Convert.ToBoolean(x.Element(IsActive).Value.ToString());
-                         obj.IsAutoIP = Convert.ToBoolean(x.Element(IsAutoIP).Value.ToString());
-                         obj.IsAutoDNS = Convert.ToBoolean(x.Element(IsAutoDNS).Value.ToString());
+                         obj.ProfileID = x.Element(ProfileID).Value;
+                         obj.ProfileName = x.Element(ProfileName).Value;
+                         obj.ProfilePicture = x.Element(ProfilePicture).Value;
+                         obj.NetworkCard = x.Element(NetworkCard).Value;
+                         obj.IPAddress = x.Element(IPAddress).Value;
+                         obj.SubnetMask = x.Element(SubnetMask).Value;
+                         obj.Gateway = x.Element(Gateway).Value;
+                         obj.PreferredDNS = x.Element(PreferredDNS).Value;
+                         obj.AuxilaryDNS = x.Element(AuxilaryDNS).Value;
+                         obj.IsActive = Convert.ToBoolean(x.Element(IsActive).Value);
+                         obj.IsAutoIP = Convert.ToBoolean(x.Element(IsAutoIP).Value);
+                         obj.IsAutoDNS = Convert.ToBoolean(x.Element(IsAutoDNS).Value);
 
                      }
                      return obj;
@@ -315,7 +315,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - GetSelectedProfileObjectFromProfileList() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - GetSelectedProfileObjectFromProfileList() - " + ex.Message, ERROR);
             }
             return selectedProfileObject;
         }
@@ -345,7 +345,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - SetBackgroundsForActiveProfiles() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - SetBackgroundsForActiveProfiles() - " + ex.Message, ERROR);
             }
         }
 
@@ -368,7 +368,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - SetBackgroundsForActiveProfiles() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - SetBackgroundsForActiveProfiles() - " + ex.Message, ERROR);
             }
             return background;
         }
@@ -387,11 +387,11 @@ namespace IPqucikswitcher.Classes
                 profileDetails = (from x in XDocument.Load(CommonMethods.GetXmlPath).Descendants("Profile").ToList().Select(x =>
                  {
                      var obj = new Profile();
-                     obj.ProfileID = x.Element("ProfileID").Value.ToString();
+                     obj.ProfileID = x.Element("ProfileID").Value;
                      obj.IsActive = Convert.ToBoolean(x.Element("IsActive").Value);
                      obj.ProfilePicture = x.Element("ProfilePicture").Value;
                      CommonMethods.SetBackgroundsForActiveProfiles(obj.IsActive, obj);
-                     obj.ProfileName = x.Element("ProfileName").Value.ToString();
+                     obj.ProfileName = x.Element("ProfileName").Value;
                      return obj;
                  })
                                   select x).ToList();
@@ -399,7 +399,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - ReadXmlForNotification() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - ReadXmlForNotification() - " + ex.Message, ERROR);
             }
             return profileDetails;
         }
@@ -418,7 +418,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - SetProfileValues() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - SetProfileValues() - " + ex.Message, ERROR);
             }
         }
 
@@ -450,7 +450,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - AddingValueToExistingProfile() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - AddingValueToExistingProfile() - " + ex.Message, ERROR);
             }
         }
 
@@ -478,7 +478,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - RefreshItemSourceProfile() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - RefreshItemSourceProfile() - " + ex.Message, ERROR);
             }
             return listProfile;
         }
@@ -556,7 +556,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - ActivateProfile() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - ActivateProfile() - " + ex.Message, ERROR);
             }
         }
 
@@ -620,7 +620,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - DeactivateProfile() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - DeactivateProfile() - " + ex.Message, ERROR);
             }
         }
 
@@ -648,7 +648,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - DisplayMsgForDeleteActivate() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - DisplayMsgForDeleteActivate() - " + ex.Message, ERROR);
             }
             return res;
 
@@ -734,17 +734,17 @@ namespace IPqucikswitcher.Classes
                 lstProfile = (from x in XDocument.Load(CommonMethods.GetXmlPath).Descendants("Profile").ToList().Select(x =>
                  {
                      Profile obj = new Profile();
-                     obj.ProfileID = x.Element(ProfileID).Value.ToString();
-                     obj.IPAddress = x.Element(IPAddress).Value.ToString();
-                     obj.SubnetMask = x.Element(SubnetMask).Value.ToString();
-                     obj.Gateway = x.Element(Gateway).Value.ToString();
-                     obj.PreferredDNS = x.Element(PreferredDNS).Value.ToString();
-                     obj.AuxilaryDNS = x.Element(AuxilaryDNS).Value.ToString();
-                     obj.ProfileName = x.Element(ProfileName).Value.ToString();
+                     obj.ProfileID = x.Element(ProfileID).Value;
+                     obj.IPAddress = x.Element(IPAddress).Value;
+                     obj.SubnetMask = x.Element(SubnetMask).Value;
+                     obj.Gateway = x.Element(Gateway).Value;
+                     obj.PreferredDNS = x.Element(PreferredDNS).Value;
+                     obj.AuxilaryDNS = x.Element(AuxilaryDNS).Value;
+                     obj.ProfileName = x.Element(ProfileName).Value;
                      obj.IsActive = Convert.ToBoolean(x.Element(IsActive).Value);
-                     obj.ProfileImagePath = x.Element(ProfilePicture).Value.ToString();
-                     obj.ProfilePicture = x.Element(ProfilePicture).Value.ToString();
-                     obj.NetworkCard = x.Element(NetworkCard).Value.ToString();
+                     obj.ProfileImagePath = x.Element(ProfilePicture).Value;
+                     obj.ProfilePicture = x.Element(ProfilePicture).Value;
+                     obj.NetworkCard = x.Element(NetworkCard).Value;
                      // The brushes are set only when the profile is active. Inactive profiles keep
                      // whatever brushes the Profile object starts with.
                      SetBackgroundsForActiveProfiles(obj.IsActive, obj);
@@ -755,7 +755,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog(" Class - CommonMethods,  Method - ReadXmlAndFillListProfiles() - " + ex.Message.ToString(), ERROR);
+                Log.AddLog(" Class - CommonMethods,  Method - ReadXmlAndFillListProfiles() - " + ex.Message, ERROR);
             }
             return lstProfile;
         }
@@ -797,7 +797,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog("Class - CommonMethods,  Method - BindCurrentlyConnectedTo() - " + ex.Message.ToString(), "ERROR");
+                Log.AddLog("Class - CommonMethods,  Method - BindCurrentlyConnectedTo() - " + ex.Message, "ERROR");
             }
         }
         /// <summary>
@@ -836,7 +836,7 @@ namespace IPqucikswitcher.Classes
             }
             catch (Exception ex)
             {
-                Log.AddLog("Class - CommonMethods,  Method - SetValuesToNetwork() - " + ex.Message.ToString(), "ERROR");
+                Log.AddLog("Class - CommonMethods,  Method - SetValuesToNetwork() - " + ex.Message, "ERROR");
             }
         }
 
