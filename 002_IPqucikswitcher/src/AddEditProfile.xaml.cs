@@ -311,24 +311,24 @@ namespace IPqucikswitcher
                         // Joined without a separator, so the path held by ImgDirInfo must end in
                         // one. Example: a folder "...\icons\" and the file "home.png" give
                         // "...\icons\home.png".
-                        string destinationFileStream = CommonMethods.ImgDirInfo + destinationFile;
+                        string destinationFilePath = CommonMethods.ImgDirInfo + destinationFile;
                         // A file with the same name is never overwritten; the existing copy is
                         // selected instead, even if its content differs. Its index comes from
                         // Items, which is built from imgSrcProfileIcon, so both share indexes. If
                         // the path is not found, IndexOf gives -1 and the indexer throws into the
                         // catch.
-                        if (!File.Exists(destinationFileStream))
+                        if (!File.Exists(destinationFilePath))
                         {
-                            File.Copy(sourceFile, destinationFileStream);
+                            File.Copy(sourceFile, destinationFilePath);
                         }
                         else
                         {
-                            int index = cbbProfileIcon.Items.IndexOf(destinationFileStream);
+                            int index = cbbProfileIcon.Items.IndexOf(destinationFilePath);
                             cbbProfileIcon.SelectedItem = imgSrcProfileIcon[index];
                             return;
                         }
                         // A newly copied icon goes to the front of the list and is selected.
-                        imgSrcProfileIcon.Insert(0, destinationFileStream);
+                        imgSrcProfileIcon.Insert(0, destinationFilePath);
                         cbbProfileIcon.ItemsSource = imgSrcProfileIcon;
                         // The same list may already be the source, so its view is rebuilt.
                         cbbProfileIcon.Items.Refresh();
@@ -570,7 +570,7 @@ namespace IPqucikswitcher
                 {
                     validationMsg = validationMsg + "\n- Invalid Auxilary DNS";
                 }
-                if (IpManual && !Common.IsValidSubneMark(SubnetMask))
+                if (IpManual && !Common.IsValidSubnetMask(SubnetMask))
                 {
                     validationMsg = validationMsg + "\n- Invalid Subnet Mask";
                 }
@@ -709,7 +709,7 @@ namespace IPqucikswitcher
         /// <summary>
         ///This method will set values to xmlnodes on reading of values to  DNS controls
         /// </summary>
-        private void SetValuesAutoToObtainDNS(XmlNode nodeIsAutoDNS, XmlNode nodePreferredDNS, XmlNode nodeAuxilaryDNS)
+        private void SetValuesToObtainDNS(XmlNode nodeIsAutoDNS, XmlNode nodePreferredDNS, XmlNode nodeAuxilaryDNS)
         {
             try
             {
@@ -719,7 +719,7 @@ namespace IPqucikswitcher
             }
             catch (Exception ex)
             {
-                Log.AddLog("Window - AddEditProfile,  Method - SetValuesAutoToObtainDNS() - " + ex.Message, CommonMethods.ERROR);
+                Log.AddLog("Window - AddEditProfile,  Method - SetValuesToObtainDNS() - " + ex.Message, CommonMethods.ERROR);
             }
         }
 

@@ -37,11 +37,11 @@ namespace IPqucikswitcher
             return valid;
         }
         /// <summary>
-        /// Common method to validate subnet mark address
+        /// Common method to validate subnet mask address
         /// </summary>
         /// <param name="addr"></param>
         /// <returns></returns>
-        public static bool IsValidSubneMark(String addr)
+        public static bool IsValidSubnetMask(String addr)
         {
             String OctetPattern = @"(255|254|252|248|240|224|192|128|0+)";
             // The ones come first: octets after the one that is not 255 are all zero.

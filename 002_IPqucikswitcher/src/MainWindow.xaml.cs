@@ -1093,24 +1093,24 @@ namespace IPqucikswitcher
                 AddEditProfile addEditProfile = new AddEditProfile(prof);
                 addEditProfile.Owner = this;
                 addEditProfile.ShowDialog();
-                List<Profile> lstSelectedrofiles = CommonMethods.RefreshItemSourceProfile();
-                myControl.ItemsSource = lstSelectedrofiles;
+                List<Profile> lstRefreshedProfiles = CommonMethods.RefreshItemSourceProfile();
+                myControl.ItemsSource = lstRefreshedProfiles;
                 // The refreshed list shares one profileId across the calls, so the detail view and
                 // the selection stay on the same profile.
                 this.ApplyTemplate();
                 // The edited profile is looked up again by id in the refreshed list. If no id
                 // matches, AssignValues throws on index 0 and logs the error.
-                List<Profile> profiles = (lstSelectedrofiles.Where(x => x.ProfileID == profileId)).ToList();
+                List<Profile> profiles = (lstRefreshedProfiles.Where(x => x.ProfileID == profileId)).ToList();
                 AssignValues(profiles);
 
                 ItemsControl con = pnlControls.FindName("myControl") as ItemsControl;
                 this.FindVisualChild<ContentPresenter>(con);
                 // lastBorder must be a profile card here. A bare Border has no StackPanel child,
                 // and that throws into the catch.
-                var activeStatus = (lastBorder.Child as StackPanel).Children[0] as TextBlock;
-                string pro = activeStatus.Text;
-                var status = (lastBorder.Child as StackPanel).Children[2] as TextBlock;
-                bool isactive = Convert.ToBoolean(status.Text);
+                var tbProfileId = (lastBorder.Child as StackPanel).Children[0] as TextBlock;
+                string proId = tbProfileId.Text;
+                var tbIsActive = (lastBorder.Child as StackPanel).Children[2] as TextBlock;
+                bool isactive = Convert.ToBoolean(tbIsActive.Text);
                 IsSelected = false;
             }
             catch (Exception ex)

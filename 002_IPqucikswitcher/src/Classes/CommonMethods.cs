@@ -426,8 +426,8 @@ namespace IPqucikswitcher.Classes
         /// Addeds the value to existing profile.
         /// </summary>
         /// <param name="profile">The profile.</param>
-        /// <param name="newProfileID">The new profile ID.</param>
-        public static void AddingValueToExistingProfile(Profile profile, System.Xml.XmlElement newProfileID)
+        /// <param name="newProfileElement">The new profile element.</param>
+        public static void AddingValueToExistingProfile(Profile profile, System.Xml.XmlElement newProfileElement)
         {
             try
             {
@@ -435,7 +435,7 @@ namespace IPqucikswitcher.Classes
                 // Without that, a name containing '<' or '&' would make the assignment throw and
                 // the node would stay empty. Booleans are written with bool.ToString(), giving
                 // "True"/"False", which Convert.ToBoolean reads back case-insensitively.
-                newProfileID.InnerXml = "<ProfileID>" + EscapeXml(profile.ProfileID) + "</ProfileID>" +
+                newProfileElement.InnerXml = "<ProfileID>" + EscapeXml(profile.ProfileID) + "</ProfileID>" +
                                             "<ProfileName>" + EscapeXml(profile.ProfileName) + "</ProfileName>" +
                                             "<ProfilePicture>" + EscapeXml(profile.ProfilePicture) + "</ProfilePicture>" +
                                             "<IsActive>" + profile.IsActive + "</IsActive>" +
@@ -537,7 +537,7 @@ namespace IPqucikswitcher.Classes
                         //Find matching Profile node to update
                         node = root.SelectSingleNode("/Profiles/Profile[ProfileID='" + activateProfile.ProfileID + "']");
                         {
-                            XmlElement newProfileID = xdoc.CreateElement("Profile");
+                            XmlElement newProfileElement = xdoc.CreateElement("Profile");
                             // SetProfileValues must run before the node is rebuilt. It sets
                             // IsActive to true on the object, and the rebuilt node copies IsActive
                             // from the object, not from the loop above.
@@ -545,8 +545,8 @@ namespace IPqucikswitcher.Classes
                             // The whole Profile node is rebuilt from the in-memory object. Any
                             // element the object does not carry is written from whatever the
                             // object holds now, not from the old node.
-                            AddingValueToExistingProfile(activateProfile, newProfileID);
-                            root.ReplaceChild(newProfileID, node);
+                            AddingValueToExistingProfile(activateProfile, newProfileElement);
+                            root.ReplaceChild(newProfileElement, node);
                             xdoc.Save(CommonMethods.GetXmlPath);
                         }
 
@@ -603,14 +603,14 @@ namespace IPqucikswitcher.Classes
                         //Find matching Profile node to update
                         node = root.SelectSingleNode("/Profiles/Profile[ProfileID='" + deactivateProfile.ProfileID + "']");
                         {
-                            XmlElement newProfileID = xdoc.CreateElement("Profile");
+                            XmlElement newProfileElement = xdoc.CreateElement("Profile");
 
                             // The rebuilt node takes IsActive from the object, which was set to
                             // false in the loop above. If no node matched, the object keeps its
                             // old value and ReplaceChild with a null node throws.
-                            AddingValueToExistingProfile(deactivateProfile, newProfileID);
+                            AddingValueToExistingProfile(deactivateProfile, newProfileElement);
 
-                            root.ReplaceChild(newProfileID, node);
+                            root.ReplaceChild(newProfileElement, node);
                             xdoc.Save(CommonMethods.GetXmlPath);
                         }
 
