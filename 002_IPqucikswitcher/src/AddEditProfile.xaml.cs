@@ -22,7 +22,7 @@ using IPqucikswitcher.Properties;
 namespace IPqucikswitcher
 {
     /// <summary>
-    /// Interaction logic for AddNewProfile.xaml
+    /// Interaction logic for AddEditProfile.xaml
     /// </summary>
     public partial class AddEditProfile : Window
     {
