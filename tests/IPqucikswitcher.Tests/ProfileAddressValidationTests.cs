@@ -16,7 +16,7 @@ namespace IPqucikswitcher.Tests
             // This project's output is tests/IPqucikswitcher.Tests/bin/<Configuration>/net10.0.
             var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             var program = Path.Combine(output.Parent.Parent.Parent.Parent.Parent.FullName,
-                "002_IPqucikswitcher", "bin", output.Parent.Name, "net48", "IPqucikswitcher.exe");
+                "IPqucikswitcher", "bin", output.Parent.Name, "net48", "IPqucikswitcher.exe");
             var common = Assembly.LoadFrom(program).GetType("IPqucikswitcher.Common", true);
             return (bool)common.GetMethod("IsValidIP").Invoke(null, new object[] { address });
         }
